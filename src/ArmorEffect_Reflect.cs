@@ -2,7 +2,8 @@
  * Damage-reflection armor perk. Start registers it as the player's armor effect, caches
  * PlayerHealth and retextures the player. While enabled, each HitEvent with a known AttackerWeapon
  * passes LastHitAmount × DamageMultiplier, truncated to int, to the attacker's
- * AdjustCurrentHealth; for example, 3 × 10 gives 30.
+ * AdjustCurrentHealth; LastHitAmount is negative, so a 3-point hit gives -3 × 10 = -30 and takes
+ * 30 from the attacker.
  */
 using UnityEngine;
 

@@ -26,11 +26,11 @@ public class CameraLook : MonoBehaviour
 		if (axes == RotationAxes.MouseXAndY)
 		{
 			// Use Control center inputs instead
-            float x = transform.localEulerAngles.y + SwipeLook.Instance.SwipeDirection.y * sensitivityX;
-            // In this mode swipe y drives yaw and swipe x drives pitch. Yaw adds to the current
+            float x = transform.localEulerAngles.y + SwipeLook.Instance.SwipeDirection.x * sensitivityX;
+            // In this mode swipe x drives yaw and swipe y drives pitch. Yaw adds to the current
             // angle without a clamp, while pitch is clamped: 55 + 10 becomes 60 and is applied as
             // -60.
-            rotationY += SwipeLook.Instance.SwipeDirection.x * sensitivityY;
+            rotationY += SwipeLook.Instance.SwipeDirection.y * sensitivityY;
             rotationY = Mathf.Clamp (rotationY, minimumY, maximumY);
             
 			transform.localEulerAngles = new Vector3(-rotationY, x, 0);

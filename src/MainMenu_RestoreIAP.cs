@@ -1,12 +1,13 @@
 /*
- * Ties RestoreIAP to the button's onClick only while this component is enabled; the success and
- * failure handlers just write a message to the Unity log.
+ * Ties RestoreIAP, which asks the store to restore purchases, to the button's onClick and the
+ * store's answers to the success and failure handlers, only while this component is enabled; the
+ * handlers just write a message to the Unity log.
  */
 using UnityEngine;
 
 public class MainMenu_RestoreIAP : MonoBehaviour {
 
-	public MainMenu_Button button;
+	public PauseMenu_Button button;
 	
 	void Awake () {
 	}
@@ -17,10 +18,14 @@ public class MainMenu_RestoreIAP : MonoBehaviour {
 	
 	void OnEnable () {
 		button.onClick += RestoreIAP;
+		Store.restoreFinished += RestoreSuccessful;
+		Store.restoreFailed += RestoreFailed;
 	}
 	
 	void OnDisable () {
 		button.onClick -= RestoreIAP;
+		Store.restoreFinished -= RestoreSuccessful;
+		Store.restoreFailed -= RestoreFailed;
 	}
 	
 	// Update is called once per frame
@@ -29,6 +34,7 @@ public class MainMenu_RestoreIAP : MonoBehaviour {
 	}
 	
 	void RestoreIAP () {
+		Store.RestorePurchases();
 	}
 	
 	void RestoreSuccessful () {

@@ -46,7 +46,7 @@ public class MainMenu_Screen  {
 		}
 	}
 	
-	private void SetActiveScreen() {
+	public void SetActiveScreen() {
 		if (MainMenu_Manager.Instance.ActiveState == state) {
             if (_screenActive == false) {
 				EnableScreen();	

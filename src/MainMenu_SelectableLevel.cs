@@ -6,7 +6,7 @@ using UnityEngine;
 
 public class MainMenu_SelectableLevel : MonoBehaviour {
 
-	public MainMenu_Button button;
+	public PauseMenu_Button button;
 	public int levelToLoad = 999;
 	
 	void OnEnable () {

@@ -13,12 +13,12 @@ public class MainMenu_ShopItem_InfoPopup : MonoBehaviour, IPopupable {
 	
 	public static MainMenu_ShopItem_InfoPopup Instance;
 	
-	public MainMenu_Button InfoButton;
+	public PauseMenu_Button InfoButton;
 	public GameObject[] MenuElements;
 	public MainMenu_ShopItem_Sprite[] itemSprites;
 	public UILabel ItemName;
 	public UILabel ItemDescription;
-	public MainMenu_Button CloseButton;
+	public PauseMenu_Button CloseButton;
 	
 	public MainMenu_ShopItem ActiveItem {
 		get;

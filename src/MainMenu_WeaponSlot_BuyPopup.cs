@@ -11,13 +11,13 @@ public class MainMenu_WeaponSlot_BuyPopup : MonoBehaviour, IPopupable {
 	public event EventHandler onHidePopup;
 	public static MainMenu_WeaponSlot_BuyPopup Instance;
 	
-	public MainMenu_Button BuyButton;
+	public PauseMenu_Button BuyButton;
 	public GameObject[] MenuElements;
 	public UILabel descriptionLabel;
 	public string descriptionText;
 	public UILabel nameLabel;
 	public string nameText;
-	public MainMenu_Button CloseButton;
+	public PauseMenu_Button CloseButton;
 	
 	MainMenu_ShopItem_Sprite[] _infoItemSprites;
 	
