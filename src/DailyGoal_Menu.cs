@@ -1,7 +1,8 @@
 /*
  * Shows and hides the daily-goals popup by toggling anchor, with the static MenuLaunched flag
  * making the show and hide events fire once per opening. Awake hooks the clickable scripts on the
- * show and close buttons to EnableScreen and DisableScreen, and Start hides the popup. With
+ * show and close buttons, and DailyGoal_CloseMenu's close event, to EnableScreen and
+ * DisableScreen, and Start hides the popup. With
  * disableOnTimer set, an open popup drives DailyGoal_Controller itself: SetUpdateGoals once, then
  * UpdateGoals each frame.
  */
@@ -55,6 +56,7 @@ public class DailyGoal_Menu : MonoBehaviour, IPopupable{
 		}
 
 		_goalController = GetComponent<DailyGoal_Controller>();
+		DailyGoal_CloseMenu.onCloseMenu += DisableScreen;
 	}
 
 	void Start () {
@@ -69,6 +71,7 @@ public class DailyGoal_Menu : MonoBehaviour, IPopupable{
 		if (_hideButton != null) {
 			_hideButton.onClick -= DisableScreen;
 		}
+		DailyGoal_CloseMenu.onCloseMenu -= DisableScreen;
 	}
 	#endregion
 
