@@ -17,7 +17,7 @@ public static class Program {
 		string line;
 		while (!Engine.QuitRequested && (line = Console.ReadLine()) != null) {
 			anyInput = true;
-			if (!Run(line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))) break;
+			if (!Run(line)) break;
 		}
 		if (!anyInput) {
 			Frames(10);
@@ -27,7 +27,9 @@ public static class Program {
 
 	static float F (string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
-	static bool Run (string[] a) {
+	/// <summary>Carries out one input command; false for quit.</summary>
+	public static bool Run (string line) {
+		string[] a = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 		if (a.Length == 0) return true;
 		switch (a[0]) {
 			case "frames": Frames(int.Parse(a[1])); break;

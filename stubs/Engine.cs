@@ -80,6 +80,15 @@ namespace UnityEngine {
 			(down ? mouseDown : mouseUp)[button] = true;
 		}
 
+		public static void ClearInput () {
+			touches.Clear();
+			Array.Clear(mouseHeld, 0, 3);
+			Array.Clear(mouseDown, 0, 3);
+			Array.Clear(mouseUp, 0, 3);
+			Axes.Clear();
+			Keys.Clear();
+		}
+
 		public static void Step (float deltaTime) {
 			AwakePending();
 			Time.frameCount++;
