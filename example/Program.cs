@@ -38,7 +38,7 @@ public static class Program {
 				Engine.MousePosition = new Vector3(F(a[1]), F(a[2]), 0);
 				Engine.MouseButton(a.Length > 4 ? int.Parse(a[4]) : 0, a[3] == "down");
 				break;
-			case "axis": Engine.Axes[a[1]] = F(a[2]); break;
+			case "axis": Engine.Axes[string.Join(" ", a, 1, a.Length - 2)] = F(a[a.Length - 1]); break;
 			case "key":
 				KeyCode key = (KeyCode)Enum.Parse(typeof(KeyCode), a[1], true);
 				if (a.Length > 2 && a[2] == "up") Engine.Keys.Remove(key); else Engine.Keys.Add(key);
