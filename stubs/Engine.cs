@@ -35,7 +35,7 @@ namespace UnityEngine {
 
 		// Input, as the host gives it before a frame.
 		internal static readonly List<Touch> touches = new List<Touch>();
-		internal static readonly bool[] mouseHeld = new bool[3], mouseDown = new bool[3], mouseUp = new bool[3];
+		internal static readonly bool[] mouseDown = new bool[3], mouseUp = new bool[3];
 		public static Vector3 MousePosition;
 		public static readonly Dictionary<string, float> Axes = new Dictionary<string, float>();
 		public static readonly HashSet<KeyCode> Keys = new HashSet<KeyCode>();
@@ -75,14 +75,13 @@ namespace UnityEngine {
 			touches.Add(new Touch { fingerId = fingerId, position = new Vector2(x, y), phase = phase });
 		}
 
+		/// <summary>A press (down) or release of a mouse button, seen for the next frame.</summary>
 		public static void MouseButton (int button, bool down) {
-			mouseHeld[button] = down;
 			(down ? mouseDown : mouseUp)[button] = true;
 		}
 
 		public static void ClearInput () {
 			touches.Clear();
-			Array.Clear(mouseHeld, 0, 3);
 			Array.Clear(mouseDown, 0, 3);
 			Array.Clear(mouseUp, 0, 3);
 			Axes.Clear();
