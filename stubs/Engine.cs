@@ -169,18 +169,9 @@ namespace UnityEngine {
 			if (b != null && b.enabled && c.gameObject.activeInHierarchy) Call(c, "OnEnable");
 		}
 
-		static List<Component> Hierarchy (GameObject g, List<Component> list) {
-			if (!g.activeInHierarchy) return list;
-			list.AddRange(g.components);
-			for (int i = 0; i < g.transform.childCount; i++) {
-				Hierarchy(g.transform.GetChild(i).gameObject, list);
-			}
-			return list;
-		}
-
 		internal static void SetActiveState (GameObject g, bool active, bool wasActive) {
 			if (g.IsPrefab || wasActive == active) return;
-			foreach (Component c in Hierarchy(g, new List<Component>())) {
+			foreach (Component c in g.GetComponentsInChildren<Component>()) {
 				if (!active) {
 					routines.RemoveAll(r => r.owner == c);
 					if (c.awoken && c is Behaviour && ((Behaviour)c).enabled) Call(c, "OnDisable");
