@@ -218,21 +218,23 @@ public static class Scenes {
 		hitmarker.gameObject.AddComponent<HUD_Hitmarker>();
 
 		// Pause menu and daily goals
-		WithAudio<PauseMenu_OpenButton>("PauseButton", root);
+		WithAudio<PauseMenu_OpenButton>("PauseButton", hud);
 		Add<PauseMenu_DisableOnPopup>("DisableOnPopup", root).guiAnchors = new[] { hud };
 		GameObject pause = Add<PauseMenu_MenuElement>("PauseMenu", root).gameObject;
 		pause.GetComponent<PauseMenu_MenuElement>().DisableDelay = 0.3f;
 		MenuButton<PauseMenu_CloseButton>("CloseButton", pause);
 		MenuButton<PauseMenu_MainMenu>("MainMenuButton", pause);
 		Add<PauseMenu_ScoreText>("PauseScore", pause).gui = Add<GUIText>("PauseScoreText", pause);
+		// The goal rows come first, so on opening they refresh the goals before the bonus counts them.
+		Goals("Goals", pause, false, click);
 		PauseMenu_DailyBonus bonus = Add<PauseMenu_DailyBonus>("DailyBonus", pause);
 		bonus.BonusText = Add<UILabel>("BonusText", bonus.gameObject);
 		bonus.DefaultTexture = Sprite("BonusDefault", bonus.gameObject);
 		bonus.CompletedTexture = Sprite("BonusCompleted", bonus.gameObject);
-		Goals("Goals", pause, false, click);
 
 		// Death, revive and game over
 		UILabel youDied = Add<UILabel>("YouDied", root);
+		youDied.text = "You died";
 		youDied.enabled = false;
 		HUD_RevivePlayer revive = Add<HUD_RevivePlayer>("Revive", root);
 		GameObject r = revive.gameObject;
@@ -243,6 +245,7 @@ public static class Scenes {
 		revive.Background = Sprite("ReviveBackground", r);
 		revive.NotEnoughCash = Sprite("NotEnoughCash", r);
 		revive.NatInafKesh = Add<UILabel>("NotEnoughCashText", r);
+		revive.NatInafKesh.text = "Not enough cash";
 		GameObject gameOver = Obj("GameOver", root, false);
 		Add<GameOver_Score>("GameOverScore", gameOver).gui = Add<UILabel>("GameOverScoreText", gameOver);
 		Rect("BackToMenu", gameOver, 540, 100, 200, 80).gameObject.AddComponent<LoadLevelButton>().LevelToLoad = MainMenu;

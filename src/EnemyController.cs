@@ -1,7 +1,7 @@
 /*
  * Drives one enemy. It joins EnemyManager's list in Start and leaves it when destroyed. It stays
- * in Spawn for SpawnTime seconds; after that, during play, it attacks the player through its
- * EnemyWeapon whenever the player is within the weapon's range.
+ * in Spawn for SpawnTime seconds; after that, during play and while it has health, it attacks the
+ * player through its EnemyWeapon whenever the player is within the weapon's range.
  */
 using UnityEngine;
 
@@ -49,7 +49,7 @@ public class EnemyController : MonoBehaviour, IEnemy {
 		}
 
 		GameObject player = GameObject.FindWithTag("Player");
-		if (PlayerManager.State == GameState.Play && player && Vector3.Distance(transform.position, player.transform.position) <= Weapon.range) {
+		if (PlayerManager.State == GameState.Play && _healthScript.CurHealth > 0 && player && Vector3.Distance(transform.position, player.transform.position) <= Weapon.range) {
 			Weapon.Shoot(player.GetComponent<PlayerHealth>());
 		}
 	}

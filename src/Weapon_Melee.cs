@@ -251,12 +251,12 @@ public class Weapon_Melee : MonoBehaviour, IWeapon {
 			// We can get the modified damage from IWeapon
 			int Damage = (int)(this.MeleeDamage*DamageModifier);
 			
-			// Damage each enemy
-			e.HealthScript.AdjustCurrentHealth(-Damage);
 			// Count the enemy killed
-			if (e.HealthScript.CurHealth - Damage <= this.MeleeDamage) {
+			if (e.HealthScript.CurHealth > 0 && e.HealthScript.CurHealth <= Damage) {
 				LevelStats.EnemiesKilledWithHandbag++;
 			}
+			// Damage each enemy
+			e.HealthScript.AdjustCurrentHealth(-Damage);
 			
 			// Manage hit
 			e.ControllerScript.MeleeHit = true;

@@ -313,7 +313,8 @@ namespace UnityEngine {
 			if (m == null) return null;
 			ParameterInfo[] p = m.GetParameters();
 			if (p.Length == 1 && arg is string && p[0].ParameterType != typeof(string)) {
-				arg = Convert.ChangeType(arg, p[0].ParameterType, CultureInfo.InvariantCulture);
+				Type type = p[0].ParameterType;
+				arg = type.IsEnum ? Enum.Parse(type, (string)arg) : Convert.ChangeType(arg, type, CultureInfo.InvariantCulture);
 			}
 			try {
 				return m.Invoke(c, p.Length == 0 ? null : new[] { arg });

@@ -104,6 +104,7 @@ public class HealthTests {
 		Assert.Equal(1, deaths);
 		Assert.Equal(GameState.Pause, PlayerManager.State);
 		Assert.True(Host.Find<UILabel>("YouDied").enabled);
+		Assert.Equal("You died", Host.Find<UILabel>("YouDied").text);
 		Assert.False(main.enabled || main.GetComponent<AudioListener>().enabled);
 		Camera death = Host.Find<Camera>("DeathCamera");
 		Assert.True(death.enabled && death.GetComponent<AudioListener>().enabled);
@@ -111,6 +112,7 @@ public class HealthTests {
 		Assert.True(GameObject.Find("Ragdoll").GetComponent<Animation>().enabled);
 		Assert.Null(GameObject.FindWithTag("Player"));
 		Assert.Null(GameObject.Find("HUD"));
+		Assert.Null(GameObject.Find("PauseButton"));
 		Assert.NotNull(GameObject.Find("GameOver"));
 		Host.Frames(1);
 		Assert.True(death.transform.forward.z > 0.9f);
@@ -123,9 +125,9 @@ public class HealthTests {
 			PlayerPrefs.SetInt("revive_equiped", 1);
 			PlayerPrefs.SetInt("total_score", 500);
 		});
-		Enemy.position = new Vector3(0, 0, 8);
 		Host.Seconds(1.1f);
 		Health.AdjustCurrentHealth(-200);
+		Enemy.position = new Vector3(0, 0, 8);
 		Assert.Null(GameObject.Find("GameOver"));
 		Assert.Equal("0", Host.Find<UILabel>("PriceText").text);
 		Assert.Equal("5", Host.Find<UILabel>("ReviveTimeCounter").text);
@@ -137,8 +139,10 @@ public class HealthTests {
 		Assert.Equal(100, Health.CurHealth);
 		Assert.True(Camera.main == Host.Find<Camera>("Main Camera"));
 		Assert.NotNull(GameObject.Find("HUD"));
+		Assert.NotNull(GameObject.Find("PauseButton"));
 		Host.Frames(1);
 		Assert.Null(GameObject.Find("Enemy"));
+		Assert.Equal(Health.Armor.MaxArmor, Health.Armor.CurArmor);
 
 		Health.AdjustCurrentHealth(-200);
 		Assert.Equal("200", Host.Find<UILabel>("PriceText").text);
@@ -149,6 +153,7 @@ public class HealthTests {
 		Assert.Equal("800", Host.Find<UILabel>("PriceText").text);
 		Assert.Null(GameObject.Find("ReviveButton"));
 		Assert.True(Host.Find<UISprite>("NotEnoughCash").enabled);
+		Assert.Equal("Not enough cash", Host.Find<UILabel>("NotEnoughCashText").text);
 
 		Host.Seconds(5.9f);
 		Assert.Null(GameObject.Find("GameOver"));

@@ -42,10 +42,15 @@ public class MenuTests {
 		Host.Seconds(0.2f);
 		Assert.Null(GameObject.Find("PauseMenu"));
 
-		Goals[1].Completed = false;
+		SetGoal(1, DailyGoal.GoalType.Score, 20000, 10, false);
 		Host.Send("PauseButton", "OnApplicationPause", true);
 		Assert.Equal(GameState.Pause, PlayerManager.State);
 		Assert.False(Host.Find<UISprite>("BonusCompleted").enabled);
+
+		Host.Send("CloseButton", "OnClick");
+		LevelStats.Score = 20000;
+		Host.Send("PauseButton", "OnClick");
+		Assert.True(Host.Find<UISprite>("BonusCompleted").enabled);
 		Host.NoErrors();
 	}
 
@@ -137,12 +142,12 @@ public class MenuTests {
 		Assert.Equal(6500, PlayerPrefs.GetInt("total_score"));
 
 		Camera preview = Host.Find<Camera>("PreviewCamera");
-		menu.ChangeState(MainMenu_Manager.MenuState.Shop);
+		Program.Run("send MenuManager ChangeState Shop");
 		Assert.False(preview.enabled);
 		Assert.Null(GameObject.Find("Lobby"));
 		Assert.NotNull(GameObject.Find("Shop"));
 		Assert.Equal(MainMenu_Manager.MenuState.Shop, menu.ActiveScreen.state);
-		menu.ChangeState(MainMenu_Manager.MenuState.Lobby);
+		Program.Run("send MenuManager ChangeState Lobby");
 		Assert.True(preview.enabled);
 		Assert.NotNull(GameObject.Find("Lobby"));
 		Assert.Null(GameObject.Find("Shop"));
@@ -169,9 +174,9 @@ public class MenuTests {
 
 		Host.Load(Scenes.MainMenu);
 		Host.Frames(1);
-		MainMenu_Manager.Instance.ChangeState(MainMenu_Manager.MenuState.Levels);
-		Host.Send("Level1", "OnClick");
-		Host.Frames(1);
+		Program.Run("send MenuManager ChangeState Levels");
+		Program.Run("send Level1 OnClick");
+		Program.Run("frames 1");
 		Assert.Equal(Scenes.Level, Application.loadedLevel);
 		Host.NoErrors();
 	}

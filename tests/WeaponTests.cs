@@ -86,10 +86,12 @@ public class WeaponTests {
 		GunController gun = Gun(0);
 		gun.CurrentAmmo = 0;
 		Enemy.transform.position = new Vector3(0, 0, 1);
-		Enemy.CurHealth = 5;
+		Enemy.CurHealth = 10;
 		Host.Send("FireButton", "OnPress", true);
 		Host.Frames(2);
 		Assert.IsType<Weapon_Melee>(manager.ActiveWeapon);
+		Host.Seconds(0.7f);
+		Assert.Equal(5, Enemy.CurHealth);
 		Host.Send("FireButton", "OnPress", false);
 		Host.Seconds(0.7f);
 		Assert.Null(GameObject.Find("Enemy"));
