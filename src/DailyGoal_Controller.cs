@@ -107,7 +107,9 @@ public class DailyGoal_Controller : MonoBehaviour {
 			if(DailyGoalManager.Insatnce.Goals[i].Completed) {
 				GameOver_Score.Instance.goalsScore += DailyGoalManager.Insatnce.Goals[i].Reward;
 
-				_earnedTotal = DailyGoalManager.Insatnce.Goals[i].Reward;
+				if(_completedGoals.Count == 0) { //the first goal's reward is counted up first
+					_earnedTotal = DailyGoalManager.Insatnce.Goals[i].Reward;
+				}
 
 				_completedGoals.Enqueue(i);
 				_timer = changeGoalTime; //restart timer
@@ -141,7 +143,9 @@ public class DailyGoal_Controller : MonoBehaviour {
 			int id = _completedGoals.Dequeue();
 
 			_earnedTemp = _earnedTotal;
-			_earnedTotal += DailyGoalManager.Insatnce.Goals[id].Reward;
+			if(_completedGoals.Count > 0) { //the next goal's reward is counted up next
+				_earnedTotal += DailyGoalManager.Insatnce.Goals[_completedGoals.Peek()].Reward;
+			}
 
 			// Reset before Play restarts the description's scale tween from its beginning.
 			_descriptionTweens[id].Reset();
@@ -162,7 +166,7 @@ public class DailyGoal_Controller : MonoBehaviour {
 			ProgressBars [_completedGoals.Peek ()].sliderValue = Mathf.Lerp (1, 0, (1 - _timer / changeGoalTime));
 			MoneyText [_completedGoals.Peek ()].text = "" + ((int)Mathf.Lerp (DailyGoalManager.Insatnce.Goals [_completedGoals.Peek ()].Reward, 0, (1 - _timer / changeGoalTime)));
 			int temp = Mathf.FloorToInt (Mathf.Lerp (_earnedTemp, _earnedTotal, (1 - _timer / changeGoalTime)));
-			earnedTotalText.text = string.Format ("{0:n0}", temp + 1);
+			earnedTotalText.text = string.Format ("{0:n0}", temp);
 		}
 
 		_timer-=Time.deltaTime;

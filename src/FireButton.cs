@@ -63,7 +63,7 @@ public class FireButton : MonoBehaviour {
 
 		MessageActive = messageActive;
 
-		if(messageActive) {
+		if(messageActive && !debug_MouseEnabled) {
 			playerManager.ActiveWeapon.Fire();
 		}
 	}

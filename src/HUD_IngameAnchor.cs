@@ -34,8 +34,8 @@ public class HUD_IngameAnchor : MonoBehaviour {
 
         if (_anchorList.Count > 0)
         {
-            // Destroying any single anchor empties the whole shared list, not just this entry.
-            _anchorList.Clear();
+            // A destroyed anchor leaves the shared list; the others stay in it.
+            _anchorList.Remove(this);
         }
     }
 

@@ -57,7 +57,7 @@ public class HUD_ObjectiveIcon : MonoBehaviour {
             return;
 
         // The marker stays where it is while the main camera is disabled.
-        if (!Camera.main.enabled)
+        if (!_mainCam.enabled)
             return;
 
         Vector3 temp = _mainCam.WorldToScreenPoint(Objective.transform.position + Vector3.up * 3);
@@ -77,13 +77,13 @@ public class HUD_ObjectiveIcon : MonoBehaviour {
         else if (Vector3.Dot(_mainCam.transform.right, (Objective.transform.position - _mainCam.transform.position).normalized) > 0)
         {
             // A positive dot with the camera's right means the objective lies to the right; x
-            // becomes half the screen width, and y keeps its last value.
-            gui.transform.localPosition = new Vector3(Screen.width - _hScreenW, gui.transform.localPosition.y, gui.transform.localPosition.z);
+            // becomes half the screen width in root units, and y keeps its last value.
+            gui.transform.localPosition = new Vector3((Screen.width - _hScreenW) * _rootOffset, gui.transform.localPosition.y, gui.transform.localPosition.z);
         }
         else
         {
-            // Left-side case: x becomes minus half the screen width, with y unchanged.
-            gui.transform.localPosition = new Vector3(0 - _hScreenW, gui.transform.localPosition.y, gui.transform.localPosition.z);
+            // Left-side case: x becomes minus half the screen width in root units, with y unchanged.
+            gui.transform.localPosition = new Vector3((0 - _hScreenW) * _rootOffset, gui.transform.localPosition.y, gui.transform.localPosition.z);
         }
 
         gui.color = Objective.HealthBarColor;

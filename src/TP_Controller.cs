@@ -101,9 +101,9 @@ public class TP_Controller : MonoBehaviour
 			OnAimButton();
 		}
 
-		// The distance stat grows by half the current speed times the fixed timestep; at 4 units/s
-		// with a 0.02 step that is 0.04 per frame.
-		LevelStats.DistanceTravelled += controller.velocity.magnitude*Time.fixedDeltaTime*0.5f;
+		// The distance stat grows by half the current speed times the frame time; at 4 units/s
+		// with 0.02 s frames that is 0.04 per frame.
+		LevelStats.DistanceTravelled += controller.velocity.magnitude*Time.deltaTime*0.5f;
 
 		animationScript.DetermineMoveDirection();//check if we are running forward or backward
 	}

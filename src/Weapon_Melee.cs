@@ -262,7 +262,7 @@ public class Weapon_Melee : MonoBehaviour, IWeapon {
 			e.ControllerScript.MeleeHit = true;
 			
 			// Apply force
-			e.HealthScript.ApplyHitForce((hit.transform.position - _myTransform.forward).normalized * MeleeForce);
+			e.HealthScript.ApplyHitForce((hit.transform.position - _myTransform.position).normalized * MeleeForce);
 			
 			// Set the hitpoint to the transform to display the blood button
 			e.HealthScript.SetHitPoint(hit.transform.position);

@@ -179,7 +179,8 @@ public class HealthTests {
 
 	[Fact]
 	public void ObjectiveMarkerSitsOverTheObjectiveOrOnAnEdge () {
-		Host.Play();
+		// Twice the root's manual height: the edges lie at half of 2560 pixels times 0.5.
+		Host.Play(prefs: () => { Screen.width = 2560; Screen.height = 1440; });
 		TargetObjectiveHealth objective = Host.Find<TargetObjectiveHealth>("Objective");
 		Transform marker = Host.Find<Transform>("Marker");
 		Host.Frames(1);

@@ -12,13 +12,13 @@ public static class Host {
 		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Engine.QuitRequested = false;
 		PlayerPrefs.DeleteAll();
-		if (prefs != null) prefs();
 		Engine.ClearInput();
 		Engine.Log.Clear();
 		Engine.Errors.Clear();
 		SystemInfo.deviceType = device;
 		Screen.width = 1280;
 		Screen.height = 720;
+		if (prefs != null) prefs();
 		Time.timeScale = 1;
 		PlayerManager.State = GameState.Play;
 		DailyGoal_Menu.MenuLaunched = false;

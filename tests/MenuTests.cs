@@ -107,7 +107,7 @@ public class MenuTests {
 	public void GameOverGoalsPopupPaysCompletedGoalsAndReplacesThem () {
 		Host.Play();
 		SetGoal(0, DailyGoal.GoalType.HandbagKills, 2, 500, false);
-		SetGoal(1, DailyGoal.GoalType.Score, 100000, 250, false);
+		SetGoal(1, DailyGoal.GoalType.Score, 100000, 250, true);
 		SetGoal(2, DailyGoal.GoalType.Score, 100000, 250, false);
 		DailyGoal paid = Goals[0];
 		LevelStats.EnemiesKilledWithHandbag = 2;
@@ -115,12 +115,20 @@ public class MenuTests {
 		Host.Frames(1);
 		Host.Send("GameOverGoalsShow", "OnClick");
 		Host.Frames(1);
-		Assert.Equal(500, GameOver_Score.Instance.goalsScore);
-		Host.Seconds(2.1f);
+		Assert.Equal(750, GameOver_Score.Instance.goalsScore);
+		UILabel earned = Host.Find<UILabel>("GameOverGoalsEarned");
+		Host.Seconds(1);
+		// Half way through the first goal: half of its 500.
+		Assert.InRange(int.Parse(earned.text), 240, 250);
+		Host.Seconds(1.1f);
 		Assert.NotSame(paid, Goals[0]);
 		Assert.False(Goals[0].Completed);
 		Assert.Equal(Goals[0].Description, Host.Find<UILabel>("GameOverGoalsGoal0").text);
-		Assert.Equal("500", Host.Find<UILabel>("GameOverScoreText").text);
+		Assert.Equal("750", Host.Find<UILabel>("GameOverScoreText").text);
+		Host.Seconds(0.9f);
+		// Half way through the second: 500 and half of its 250.
+		Assert.InRange(int.Parse(earned.text), 615, 625);
+		Host.Seconds(2);
 		Assert.NotNull(GameObject.Find("GameOverGoalsPopup"));
 		Host.Seconds(2.1f);
 		Assert.Null(GameObject.Find("GameOverGoalsPopup"));

@@ -31,13 +31,15 @@ public class PlayerTests {
 		Host.Seconds(1);
 		Assert.InRange(player.position.z, 9.5f, 10.5f);
 		Assert.InRange(player.position.x, -0.1f, 0.1f);
-		Assert.True(LevelStats.DistanceTravelled > 0);
+		Assert.InRange(LevelStats.DistanceTravelled, 4.8f, 5.1f);
 		Assert.Equal(TP_Animator.Direction.Forward, player.GetComponent<TP_Animator>().MoveDirection);
 
 		player.GetComponent<TP_Controller>().AimMode = true;
-		float z = player.position.z;
-		Host.Seconds(1);
+		float z = player.position.z, distance = LevelStats.DistanceTravelled;
+		Host.Frames(25, 0.04f);
 		Assert.InRange(player.position.z - z, 4.8f, 5.2f);
+		// Half the aim speed of 5 over the second, whatever the frame time.
+		Assert.InRange(LevelStats.DistanceTravelled - distance, 2.4f, 2.7f);
 
 		Engine.Axes["Vertical"] = -1;
 		Engine.Axes["Horizontal"] = -1;

@@ -61,8 +61,11 @@ public class WeaponTests {
 		Host.Seconds(0.6f);
 		GunController gun = Gun(0);
 		gun.CurrentAmmo = 3;
+		gun.FireRate = 0;
 		Host.Send("FireButton", "OnPress", true);
 		Host.Frames(1);
+		// No delay between rounds: one round a frame.
+		Assert.Equal(2, gun.CurrentAmmo);
 		Assert.True(gun.IsShooting);
 		Assert.True(gun.GetComponent<Animation>().IsPlaying("fire"));
 		Assert.True(Host.Find<GUITexture>("Hitmarker").enabled);
@@ -92,6 +95,7 @@ public class WeaponTests {
 		Assert.IsType<Weapon_Melee>(manager.ActiveWeapon);
 		Host.Seconds(0.7f);
 		Assert.Equal(5, Enemy.CurHealth);
+		Assert.Equal(2f, Enemy.transform.position.z, 3);
 		Host.Send("FireButton", "OnPress", false);
 		Host.Seconds(0.7f);
 		Assert.Null(GameObject.Find("Enemy"));
