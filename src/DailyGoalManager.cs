@@ -1,6 +1,6 @@
 /*
  * The daily goals, one per row of the goals popup, kept in PlayerPrefs so they last across levels.
- * Insatnce is created on first use; SetRandomGoal replaces a goal with a new random one.
+ * Instance is created on first use; SetRandomGoal replaces a goal with a new random one.
  */
 public class DailyGoalManager {
 
@@ -8,7 +8,7 @@ public class DailyGoalManager {
 
 	static DailyGoalManager _instance;
 
-	public static DailyGoalManager Insatnce {
+	public static DailyGoalManager Instance {
 		get {
 			if (_instance == null) {
 				_instance = new DailyGoalManager();

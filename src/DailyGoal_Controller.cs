@@ -70,14 +70,14 @@ public class DailyGoal_Controller : MonoBehaviour {
 		/// <summary>
 		/// Shows the fields.
 		/// </summary>
-		for(int i = 0; i < DailyGoalManager.Insatnce.Goals.Length; i++) {
-			DailyGoalManager.Insatnce.Goals[i].Update();
+		for(int i = 0; i < DailyGoalManager.Instance.Goals.Length; i++) {
+			DailyGoalManager.Instance.Goals[i].Update();
 			
-			ObjectiveText[i].text = DailyGoalManager.Insatnce.Goals[i].Description;
+			ObjectiveText[i].text = DailyGoalManager.Instance.Goals[i].Description;
 			
 			if(ShowProgressBars) {
-				if (!DailyGoalManager.Insatnce.Goals[i].Completed) {
-					ProgressBars[i].sliderValue = DailyGoalManager.Insatnce.Goals[i].Progress;
+				if (!DailyGoalManager.Instance.Goals[i].Completed) {
+					ProgressBars[i].sliderValue = DailyGoalManager.Instance.Goals[i].Progress;
 				}
 				else {
 					ProgressBars[i].sliderValue = 1;
@@ -87,7 +87,7 @@ public class DailyGoal_Controller : MonoBehaviour {
 		
 		for(int i = 0; i < MoneyText.Length; i++) {
 			if(MoneyText[i] != null) {
-				MoneyText[i].text = string.Format("{0:n0}",DailyGoalManager.Insatnce.Goals[i].Reward);
+				MoneyText[i].text = string.Format("{0:n0}",DailyGoalManager.Instance.Goals[i].Reward);
 			}
 		}
 	}
@@ -103,12 +103,12 @@ public class DailyGoal_Controller : MonoBehaviour {
 		/// </summary>
 		_fieldsUpdated = false;
 
-		for(int i = 0; i < DailyGoalManager.Insatnce.Goals.Length; i++) {
-			if(DailyGoalManager.Insatnce.Goals[i].Completed) {
-				GameOver_Score.Instance.goalsScore += DailyGoalManager.Insatnce.Goals[i].Reward;
+		for(int i = 0; i < DailyGoalManager.Instance.Goals.Length; i++) {
+			if(DailyGoalManager.Instance.Goals[i].Completed) {
+				GameOver_Score.Instance.goalsScore += DailyGoalManager.Instance.Goals[i].Reward;
 
 				if(_completedGoals.Count == 0) { //the first goal's reward is counted up first
-					_earnedTotal = DailyGoalManager.Insatnce.Goals[i].Reward;
+					_earnedTotal = DailyGoalManager.Instance.Goals[i].Reward;
 				}
 
 				_completedGoals.Enqueue(i);
@@ -144,17 +144,17 @@ public class DailyGoal_Controller : MonoBehaviour {
 
 			_earnedTemp = _earnedTotal;
 			if(_completedGoals.Count > 0) { //the next goal's reward is counted up next
-				_earnedTotal += DailyGoalManager.Insatnce.Goals[_completedGoals.Peek()].Reward;
+				_earnedTotal += DailyGoalManager.Instance.Goals[_completedGoals.Peek()].Reward;
 			}
 
 			// Reset before Play restarts the description's scale tween from its beginning.
 			_descriptionTweens[id].Reset();
 
-			DailyGoalManager.Insatnce.SetRandomGoal(id);
+			DailyGoalManager.Instance.SetRandomGoal(id);
 			
 			ProgressBars[id].sliderValue = 0f;
-			ObjectiveText[id].text = DailyGoalManager.Insatnce.Goals[id].Description;
-			MoneyText[id].text = DailyGoalManager.Insatnce.Goals[id].Reward.ToString();
+			ObjectiveText[id].text = DailyGoalManager.Instance.Goals[id].Description;
+			MoneyText[id].text = DailyGoalManager.Instance.Goals[id].Reward.ToString();
 
 			_descriptionTweens[id].Play(true);
 
@@ -164,7 +164,7 @@ public class DailyGoal_Controller : MonoBehaviour {
 		if (_completedGoals.Count > 0) {
 
 			ProgressBars [_completedGoals.Peek ()].sliderValue = Mathf.Lerp (1, 0, (1 - _timer / changeGoalTime));
-			MoneyText [_completedGoals.Peek ()].text = "" + ((int)Mathf.Lerp (DailyGoalManager.Insatnce.Goals [_completedGoals.Peek ()].Reward, 0, (1 - _timer / changeGoalTime)));
+			MoneyText [_completedGoals.Peek ()].text = "" + ((int)Mathf.Lerp (DailyGoalManager.Instance.Goals [_completedGoals.Peek ()].Reward, 0, (1 - _timer / changeGoalTime)));
 			int temp = Mathf.FloorToInt (Mathf.Lerp (_earnedTemp, _earnedTotal, (1 - _timer / changeGoalTime)));
 			earnedTotalText.text = string.Format ("{0:n0}", temp);
 		}

@@ -1,5 +1,5 @@
 /*
- * Each time the pause menu opens, counts the completed goals in DailyGoalManager.Insatnce. The
+ * Each time the pause menu opens, counts the completed goals in DailyGoalManager.Instance. The
  * completed sprite shows only when every goal is done; otherwise the default sprite shows. The
  * label always shows the fixed bonus of 500.
  */
@@ -24,9 +24,9 @@ public class PauseMenu_DailyBonus : MonoBehaviour {
     void SetBonusDisplay()
     {
         int completed = 0;
-        for (int i = 0; i < DailyGoalManager.Insatnce.Goals.Length; i++)
+        for (int i = 0; i < DailyGoalManager.Instance.Goals.Length; i++)
         {   
-            if (DailyGoalManager.Insatnce.Goals[i].Completed == true)
+            if (DailyGoalManager.Instance.Goals[i].Completed == true)
             {
                 completed++;
             }
@@ -39,7 +39,7 @@ public class PauseMenu_DailyBonus : MonoBehaviour {
         BonusText.text = "+" + string.Format("{0:n0}", bonus);
 
         // With an empty goal array, 0 >= 0 holds and the completed sprite shows.
-        if (completed >= DailyGoalManager.Insatnce.Goals.Length)
+        if (completed >= DailyGoalManager.Instance.Goals.Length)
         {
             CompletedTexture.enabled = true;
             DefaultTexture.enabled = false;

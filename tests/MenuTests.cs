@@ -4,7 +4,7 @@ using Xunit;
 
 public class MenuTests {
 
-	static DailyGoal[] Goals { get { return DailyGoalManager.Insatnce.Goals; } }
+	static DailyGoal[] Goals { get { return DailyGoalManager.Instance.Goals; } }
 
 	static void SetGoal (int i, DailyGoal.GoalType type, int target, int reward, bool completed) {
 		Goals[i].Type = type;
